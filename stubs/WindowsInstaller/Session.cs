@@ -1,0 +1,34 @@
+// Stand-in for WiX DTF's Microsoft.Deployment.WindowsInstaller, which needs Windows Installer:
+// only the members the custom action uses.
+using System.Collections.Generic;
+
+namespace Microsoft.Deployment.WindowsInstaller
+{
+    public class Session
+    {
+        private readonly Dictionary<string, string> properties = new Dictionary<string, string>();
+
+        // A property never set, or set to null, reads as an empty string.
+        public string this[string property]
+        {
+            get
+            {
+                string value;
+                return properties.TryGetValue(property, out value) ? value : "";
+            }
+            set
+            {
+                properties[property] = value ?? "";
+            }
+        }
+    }
+
+    public class CustomActionAttribute : System.Attribute
+    {
+    }
+
+    public enum ActionResult
+    {
+        Success
+    }
+}
