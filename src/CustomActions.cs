@@ -49,10 +49,12 @@ namespace SymeBex.LaunchCustomAction
                 string cshFolder = Path.Combine(appDisplayFolder, "Bin");
                 if (Directory.Exists(cshFolder))
                 {
-                    Process cshProcess = Process.Start(Path.Combine(cshFolder, "JalvoVia.exe"));
-                    // Waits at most ten seconds; the action then succeeds whether or not the
-                    // helper has exited.
-                    cshProcess.WaitForExit(10000);
+                    using (Process cshProcess = Process.Start(Path.Combine(cshFolder, "JalvoVia.exe")))
+                    {
+                        // Waits at most ten seconds; the action then succeeds whether or not the
+                        // helper has exited.
+                        cshProcess.WaitForExit(10000);
+                    }
                 }
             }
             catch

@@ -8,7 +8,7 @@ namespace Microsoft.Deployment.WindowsInstaller
     {
         private readonly Dictionary<string, string> properties = new Dictionary<string, string>();
 
-        // A property never set, or set to null, reads as an empty string.
+        // An unset or null property reads as "".
         public string this[string property]
         {
             get
