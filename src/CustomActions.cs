@@ -45,8 +45,8 @@ namespace SymeBex.LaunchCustomAction
             // Attempt to launch the setup helper
             try
             {
-                string appDisplayFolder = session["APPDIR"];
-                string cshFolder = Path.Combine(appDisplayFolder, "Bin");
+                string appFolder = session["APPDIR"];
+                string cshFolder = Path.Combine(appFolder, "Bin");
                 if (Directory.Exists(cshFolder))
                 {
                     using (Process cshProcess = Process.Start(Path.Combine(cshFolder, "JalvoVia.exe")))
