@@ -46,14 +46,14 @@ namespace SymeBex.LaunchCustomAction
             try
             {
                 string appFolder = session["APPDIR"];
-                string cshFolder = Path.Combine(appFolder, "Bin");
-                if (Directory.Exists(cshFolder))
+                string binFolder = Path.Combine(appFolder, "Bin");
+                if (Directory.Exists(binFolder))
                 {
-                    using (Process cshProcess = Process.Start(Path.Combine(cshFolder, "JalvoVia.exe")))
+                    using (Process helperProcess = Process.Start(Path.Combine(binFolder, "JalvoVia.exe")))
                     {
                         // Waits at most ten seconds; the action then succeeds whether or not the
                         // helper has exited.
-                        cshProcess.WaitForExit(10000);
+                        helperProcess.WaitForExit(10000);
                     }
                 }
             }
